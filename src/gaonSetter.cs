@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class gaonSetter : MonoBehaviour {
+	private string nameofSprite;
+	public GameObject[] gaons;
+
+	// Use this for initialization
+	void Start () {
+	  nameofSprite=PlayerPrefs.GetString("gaon");
+	  Debug.Log(nameofSprite);
+		foreach(GameObject gaonn in gaons)
+		{
+		  Sprite gaonNmae=gaonn.GetComponent<clothChanger>().toChangeSprite;
+		  // Only the piece whose sprite name equals the saved "gaon" value is reapplied.
+		  if(gaonNmae.name.Equals(this.nameofSprite))
+		  {
+		    Debug.Log("True Goan");
+		    gaonn.GetComponent<clothChanger>().update();
+		  }
+		}
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	  
+	}
+}

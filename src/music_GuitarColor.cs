@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// The same pairing as music_ColorChanger, without sound or vibration. Only active objects are
+/// recoloured.
+/// </summary>
+public class music_GuitarColor : MonoBehaviour
+{
+
+	public GameObject obj1;
+	public GameObject obj2;
+	public GameObject obj3;
+	public GameObject obj4;
+
+
+	public Sprite sp1;
+	public Sprite sp2;
+	public Sprite sp3;
+	public Sprite sp4;
+
+	void OnMouseDown()
+	{
+		if (obj1.activeSelf)
+		{
+			obj1.GetComponent<SpriteRenderer>().sprite = sp1;
+		}
+		if (obj2.activeSelf)
+		{
+			obj2.GetComponent<SpriteRenderer>().sprite = sp2;
+		}
+		if (obj3.activeSelf)
+		{
+			obj3.GetComponent<SpriteRenderer>().sprite = sp3;
+		}
+		if (obj4.activeSelf)
+		{
+			obj4.GetComponent<SpriteRenderer>().sprite = sp4;
+		}
+	}
+
+}
