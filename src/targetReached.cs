@@ -20,10 +20,11 @@ public class targetReached : MonoBehaviour
 	public bool write;
 
 	/// <summary>
-	/// Recorded in Start. OnEnable moves the prop back here whenever it is re-shown.
+	/// Recorded in Awake, before the first OnEnable. OnEnable moves the prop back here whenever it is
+	/// shown.
 	/// </summary>
 	Vector2 spawn;
-	void Start()
+	void Awake()
 	{
 		spawn = transform.position;
 
