@@ -17,6 +17,8 @@ public abstract class SceneTest
 		return go;
 	}
 
+	protected static object Script(GameObject go, Type type) => typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(go, null);
+
 	protected static Sprite Sprite(string name) => new Sprite { name = name };
 
 	protected static bool Logged(string line) => Debug.messages.Contains(line);

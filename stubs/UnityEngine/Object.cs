@@ -39,6 +39,7 @@ namespace UnityEngine
 		{
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = (original as GameObject).Copy(null, map);
+			copy.name += "(Clone)";
 			copy.transform.position = position;
 			foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour>())
 			{
