@@ -58,11 +58,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Takes an object and its children out of the scene, to be cloned with Instantiate.</summary>
-		public static GameObject MakePrefab(GameObject go)
+		public static void MakePrefab(GameObject go)
 		{
 			GameObject.scene.Remove(go);
 			foreach (Transform child in go.transform.children) MakePrefab(child.gameObject);
-			return go;
 		}
 
 		/// <summary>An empty scene, as at the start of a run.</summary>

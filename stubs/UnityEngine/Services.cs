@@ -28,9 +28,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in GameObject.scene.ToArray())
 			{
-				Transform root = g.transform;
-				while (root.parent != null) root = root.parent;
-				if (!root.gameObject.kept) Object.Destroy(g);
+				if (g.transform.parent == null && !g.kept) Object.Destroy(g);
 			}
 			loadedLevelName = name;
 			Debug.Log("LoadLevel " + name);
