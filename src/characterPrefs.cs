@@ -87,7 +87,9 @@ public class characterPrefs : MonoBehaviour
 
 		if (body)
 		{
-			// If several sprites share the stored name, the last one in the array wins.
+			// If several sprites share the stored name, the last one in the array wins; if none does,
+			// the part is left with no sprite.
+			temp = null;
 			foreach (Sprite item in body_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("body")))
@@ -121,6 +123,7 @@ public class characterPrefs : MonoBehaviour
 			{
 				handString = "hand4";
 			}
+			temp = null;
 			foreach (Sprite item in hand_SP)
 			{
 				if (item.name.Equals(handString))
@@ -133,6 +136,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (hair)
 		{
+			temp = null;
 			foreach (Sprite item in hair_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("hair")))
@@ -143,23 +147,23 @@ public class characterPrefs : MonoBehaviour
 
 			updateHair = true;
 			// Position is chosen from the matched sprite's name before the sprite is assigned.
-			// Names other than hair1 to hair4 leave the position as it was.
-			if (temp.name.Equals("hair1"))
+			// No match, or names other than hair1 to hair4, leave the position as it was.
+			if (temp != null && temp.name.Equals("hair1"))
 			{
 				hair_obj.transform.localPosition = LOC_hair1;
 				Debug.Log("Setting Loc1");
 			}
-			if (temp.name.Equals("hair2"))
+			if (temp != null && temp.name.Equals("hair2"))
 			{
 				Debug.Log("Setting Loc2");
 				hair_obj.transform.localPosition = LOC_hair2;
 			}
-			if (temp.name.Equals("hair3"))
+			if (temp != null && temp.name.Equals("hair3"))
 			{
 				Debug.Log("Setting Loc3");
 				hair_obj.transform.localPosition = LOC_hair3;
 			}
-			if (temp.name.Equals("hair4"))
+			if (temp != null && temp.name.Equals("hair4"))
 			{
 				Debug.Log("Setting Loc4");
 				hair_obj.transform.localPosition = LOC_hair4;
@@ -171,6 +175,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (gaon)
 		{
+			temp = null;
 			foreach (Sprite item in gaon_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("gaon")))
@@ -183,6 +188,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (skirt)
 		{
+			temp = null;
 			foreach (Sprite item in skirt_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("skirt")))
@@ -195,6 +201,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (top)
 		{
+			temp = null;
 			foreach (Sprite item in top_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("top")))
@@ -232,6 +239,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (eyes)
 		{
+			temp = null;
 			foreach (Sprite item in eye_L_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("eye_L")))
@@ -240,6 +248,7 @@ public class characterPrefs : MonoBehaviour
 				}
 			}
 			eye_L_obj.GetComponent<SpriteRenderer>().sprite = temp;
+			temp = null;
 			foreach (Sprite item in eye_R_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("eye_R")))
@@ -279,6 +288,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (necklace)
 		{
+			temp = null;
 			foreach (Sprite item in necklace_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("necklace")))
@@ -294,6 +304,7 @@ public class characterPrefs : MonoBehaviour
 
 		if (shoes)
 		{
+			temp = null;
 			foreach (Sprite item in shoes_SP)
 			{
 				if (item.name.Equals(PlayerPrefs.GetString("shoes")))

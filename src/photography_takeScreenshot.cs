@@ -16,8 +16,9 @@ public class photography_takeScreenshot : MonoBehaviour {
 	    //take picture
 	   aud.clip = audClip;
 	   
+	   photoArea.width = Screen.width;
 	   // Integer division matches widths 900–1799 or 1080–2159; width 1080 gives 1080 - 10*10 =
-	   // 980.
+	   // 980. Other widths keep the whole width.
 	   if (Screen.width/1080 == 1 || Screen.width/900==1)
 	   {
 	    photoArea.width = Screen.width - ((Screen.width / 100)*10);

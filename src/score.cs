@@ -37,7 +37,7 @@ public class score : MonoBehaviour {
 		if(miss != total){
 
 			// The checks are not exclusive: with equal counts, e.g. 2,2,2, all three branches run.
-			if(pefect >= cool && cool>=miss){
+			if(pefect >= cool && pefect>=miss){
 
 				Debug.Log("Perfect Greater");
 
@@ -47,7 +47,7 @@ public class score : MonoBehaviour {
 				perfectScore.SetActive(true);
 			}
 
-			if(cool >= pefect && pefect >= miss  ){
+			if(cool >= pefect && cool >= miss  ){
 
 				Debug.Log("Cool Greater");
 
@@ -57,7 +57,7 @@ public class score : MonoBehaviour {
 				coolScore.SetActive(true);
 			}
 
-			if(miss >= cool && cool >= pefect){
+			if(miss >= cool && miss >= pefect){
 				
 				Debug.Log("Miss Greater");
 				star1.SetActive(true);

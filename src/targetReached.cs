@@ -146,9 +146,9 @@ public class targetReached : MonoBehaviour
 			//Lipstick 4
 			if (gameObject.name == "lipstickprop_Blue")
 			{
-				PlayerPrefs.SetString("lip1", "lip_purple1");
-				PlayerPrefs.SetString("lip2", "lip_purple2");
-				PlayerPrefs.SetString("lip3", "lip_purple3");
+				PlayerPrefs.SetString("lip1", "lip_blue1");
+				PlayerPrefs.SetString("lip2", "lip_blue2");
+				PlayerPrefs.SetString("lip3", "lip_blue3");
 				PlayerPrefs.Save();
 			}
 

@@ -145,6 +145,21 @@ public class DressUpTests : SceneTest
 	}
 
 	[Fact]
+	public void AKeyThatMatchesNoSpriteLeavesItsPartBlank()
+	{
+		characterPrefs prefs = Character("gaon1", "skirt1");
+		prefs.hair = prefs.gaon = prefs.skirt = true;
+		PlayerPrefs.SetString("hair", "");
+		PlayerPrefs.SetString("gaon", "gaon1");
+		PlayerPrefs.SetString("skirt", "skirt9");
+
+		prefs.UpdateCharacter();
+		Assert.Null(Drawn(prefs.hair_obj));
+		Assert.Equal("gaon1", Drawn(prefs.gaon_obj));
+		Assert.Null(Drawn(prefs.skirt_obj));
+	}
+
+	[Fact]
 	public void ALipOrBrowKeyThatMatchesNoSpriteLeavesItsRenderer()
 	{
 		characterPrefs prefs = Character("lip_red1", "lip_red2", "eye_brow2_1", "eye_brow2_3");
@@ -339,6 +354,7 @@ public class DressUpTests : SceneTest
 
 	[Theory]
 	[InlineData("lipstickprop_Red", "lip", "lip_red")]
+	[InlineData("lipstickprop_Blue", "lip", "lip_blue")]
 	[InlineData("browprop_3", "brow", "eye_brow3_")]
 	[InlineData("sponge", "lip", "lip_pink")]
 	public void WritePrefsSavesTheThreeSpritesItsNameStandsForAndRedraws(string prop, string key, string sprite)

@@ -154,6 +154,7 @@ public class StageTests : SceneTest
 	[Theory]
 	[InlineData(0, 0, 3, "starEmpty1 starEmpty2 starEmpty3")]
 	[InlineData(3, 1, 0, "star1 star2 star3 perfectScore")]
+	[InlineData(3, 0, 1, "star1 star2 star3 perfectScore")]
 	[InlineData(1, 3, 0, "starEmpty3 star1 star2 coolScore")]
 	[InlineData(0, 1, 3, "starEmpty2 starEmpty3 star1 coolScore")]
 	public void TheResultShowsTheStarsOfWhatIsAhead(int perfect, int cool, int miss, string stars)
@@ -270,10 +271,12 @@ public class StageTests : SceneTest
 
 	// The photo booth
 
-	[Fact]
-	public void APhotoHidesTheUISavesTheAreaFlashesAndShowsTheUIAgain()
+	[Theory]
+	[InlineData(1080, 980)]
+	[InlineData(720, 720)]
+	public void APhotoHidesTheUISavesTheAreaFlashesAndShowsTheUIAgain(int screenWidth, int photoWidth)
 	{
-		Screen.width = 1080;
+		Screen.width = screenWidth;
 		Screen.height = 1920;
 		GameObject ui = Make("UI", typeof(SpriteRenderer));
 		Make("back", typeof(SpriteRenderer)).transform.parent = ui.transform;
@@ -289,7 +292,7 @@ public class StageTests : SceneTest
 
 		camera.gameObject.SendMessage("OnMouseDown");
 		Assert.All(ui.GetComponentsInChildren<SpriteRenderer>(), r => Assert.False(r.enabled));
-		Assert.Contains(Debug.messages, m => m.StartsWith("Screenshot ") && m.EndsWith(", 980x1920"));
+		Assert.Contains(Debug.messages, m => m.StartsWith("Screenshot ") && m.EndsWith($", {photoWidth}x1920"));
 		Assert.True(shutter.isPlaying && shutter.clip == camera.audClip);
 		Engine.Run(0.5f);
 		Assert.True(fade.color.a > 0.9f);
