@@ -8,14 +8,14 @@ public class gaonSetter : MonoBehaviour {
 	void Start () {
 	  nameofSprite=PlayerPrefs.GetString("gaon");
 	  Debug.Log(nameofSprite);
-		foreach(GameObject gaonn in gaons)
+		foreach(GameObject gaon in gaons)
 		{
-		  Sprite gaonNmae=gaonn.GetComponent<clothChanger>().toChangeSprite;
+		  Sprite gaonSprite=gaon.GetComponent<clothChanger>().toChangeSprite;
 		  // Only the piece whose sprite name equals the saved "gaon" value is reapplied.
-		  if(gaonNmae.name.Equals(this.nameofSprite))
+		  if(gaonSprite.name.Equals(this.nameofSprite))
 		  {
 		    Debug.Log("True Goan");
-		    gaonn.GetComponent<clothChanger>().update();
+		    gaon.GetComponent<clothChanger>().update();
 		  }
 		}
 		
