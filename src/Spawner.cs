@@ -37,17 +37,17 @@ public class Spawner : MonoBehaviour {
 
 		yield return new WaitForSeconds(initialWait);
 
-		int numtemp=0;
+		int lastNum=0;
 		for (int i = 0; i < noOfSpawns; i++)
 		{
 			int num = Random.Range(1,4);
 			if(i%4==0){ num = 4;}
-			// If num equals numtemp, it is re-rolled among 1 to 3; after a 4 any of them is
+			// If num equals lastNum, it is re-rolled among 1 to 3; after a 4 any of them is
 			// accepted.
-			while(numtemp == num){ 
+			while(lastNum == num){ 
 				num = Random.Range(1,4); 
 			}
-			numtemp = num;
+			lastNum = num;
 			
 			if(num == 1){
 				
